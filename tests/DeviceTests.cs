@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using CoolMuscle.Communication;
@@ -103,9 +104,9 @@ namespace CMNetApp.Tests
                 app.Get<CheckBox>("cb_MacAddresEnable").Checked = true;
                 Assert.False(mac.ReadOnly);
                 mac.Text = "G12";
-                Assert.Equal(System.Drawing.Color.Red, mac.ForeColor);
+                Assert.Equal(Color.Red, mac.ForeColor);
                 mac.Text = "A12";
-                Assert.Equal(System.Drawing.SystemColors.ControlText, mac.ForeColor);
+                Assert.Equal(SystemColors.ControlText, mac.ForeColor);
                 app.Get<TextBox>("tb_IPAddress").Text = "10.9.8.7";
                 app.Get<TextBox>("tb_GatewayAddress").Text = "10.9.8.1";
                 app.Get<TextBox>("tb_SubnetMask").Text = "255.255.255.128";
