@@ -29,7 +29,6 @@ namespace CMNetApp
         private static byte[] mask = { 255, 255, 0, 0 };
         private static int firmwareVersion = 10313;
         private static readonly byte[] hardwareVersion = Encoding.ASCII.GetBytes("CM1-T 1.0");
-        private static byte log = 0;
 
         static void Main(string[] args)
         {
@@ -154,9 +153,9 @@ namespace CMNetApp
                     hardwareVersion.CopyTo(reply, 1);
                     break;
                 case 0xFC:
-                    log = request[1];
+                    // Byte 1 turns the log on (1) or off (0); the reply repeats it.
                     reply = new byte[4];
-                    reply[1] = log;
+                    reply[1] = request[1];
                     break;
                 case 0xFF:
                     if (Reset())
