@@ -126,9 +126,9 @@ namespace CMNetApp
 
             try
             {
-                // Invoke blocks until updateGUI finishes, so receive state is only touched on the
-                // UI thread.
-                Invoke(d);
+                // BeginInvoke hands updateGUI to the UI thread without waiting, so a Close on the UI
+                // thread never waits on this thread while it waits on the UI thread.
+                BeginInvoke(d);
             }
             catch(Exception ex)
             {
@@ -146,7 +146,8 @@ namespace CMNetApp
         private void updateGUI()
         {
 
-            while (sp.BytesToRead != 0)
+            // A call queued before Disconnect finds the port closed.
+            while (sp.IsOpen && (sp.BytesToRead != 0))
             {
                 byte val = (byte)sp.ReadByte();
 
@@ -396,6 +397,7 @@ namespace CMNetApp
             expectedResponse = 0;
             messageQueue.Clear();
             messageTimeout = 0;
+            index = 0;
         }
 
         /// <summary>
@@ -876,6 +878,7 @@ namespace CMNetApp
                  password = false;
                  logpassword = false;
              }
+             frm.Dispose();
         }
 
         private void appendLog(string str)
@@ -935,11 +938,15 @@ namespace CMNetApp
      
         /// <summary>
         /// Visibility is reapplied after every attempt, so a failed attempt hides options unlocked
-        /// earlier.
+        /// earlier and turns MAC editing off.
         /// </summary>
         private void lb_appversion_Click(object sender, EventArgs e)
         {
             showPasswordDlg();
+            if (!password)
+            {
+                cb_MacAddresEnable.Checked = false;
+            }
             cb_MacAddresEnable.Visible = password;
             cb_ViewLog.Visible = logpassword;
         }

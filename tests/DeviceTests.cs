@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using CoolMuscle.Communication;
 using Xunit;
@@ -35,8 +37,14 @@ namespace CMNetApp.Tests
                 Assert.True(buttons.All(b => app.Get<Button>(b).Enabled));
                 Assert.False(app.Get<Button>("bt_Connect").Enabled);
 
+                // The reply to Read arrives and waits, unread, while Disconnect is clicked.
+                app.Click("bt_Read");
+                Thread.Sleep(500);
                 app.Click("bt_Disconnect");
+                Stopwatch watch = Stopwatch.StartNew();
+                App.WaitFor(() => watch.ElapsedMilliseconds > 1000);
 
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "MessageBoxForm");
                 Assert.Equal("Disconnected", app.Get<Label>("lb_Connection").Text);
                 Assert.DoesNotContain(buttons, b => app.Get<Button>(b).Enabled);
                 Assert.True(app.Get<Button>("bt_Connect").Enabled);
@@ -209,7 +217,7 @@ namespace CMNetApp.Tests
         }
 
         [Fact]
-        public void Reply_WithAWrongCrc_ShowsCrcError_NoReply_TimesOut()
+        public void Reply_WithAWrongCrc_ShowsCrcError_APartReply_TimesOut_TheNextIsRead()
         {
             using (SerialLink link = SerialLink.Pair())
             using (App app = new App())
@@ -226,7 +234,15 @@ namespace CMNetApp.Tests
 
                 app.Click("bt_CMLMode");
                 Assert.Equal(0xFD, link.Receive(3)[0]);
+                link.Peer.Write(new byte[] { 0xFD }, 0, 1);
                 App.WaitFor(() => app.Status == "Message Timeout");
+
+                byte[] reply = { 0xFD, 0x00, 0x00 };
+                Modbus.AppendCRC16(reply, 3);
+                app.Click("bt_CMLMode");
+                link.Receive(3);
+                link.Peer.Write(reply, 0, 3);
+                App.WaitFor(() => app.Status == "In CML Mode");
             }
         }
     }
