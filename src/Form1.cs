@@ -103,9 +103,6 @@ namespace CMNetApp
 
             Assembly assembly = Assembly.GetExecutingAssembly();
             FileVersionInfo fileVersionInfo = FileVersionInfo.GetVersionInfo(assembly.Location);
-            AssemblyName tAssemblyName = AssemblyName.GetAssemblyName(assembly.Location);
-            Version tVersion = tAssemblyName.Version;
-            String String_Version = tVersion.ToString();
             lb_appversion.Text = "V" +fileVersionInfo.FileVersion;
 
             mtb_MACAddress.Text = "X-XX"; // default pre-fix
