@@ -10,7 +10,7 @@ using Xunit;
 namespace CMNetApp.Tests
 {
     /// <summary>
-    /// Jobs against Device.exe, which starts with MAC 70:B3:D5:96:E5:21, DHCP off, IP 10.20.30.40,
+    /// Tests against Device.exe, which starts with MAC 70:B3:D5:96:E5:21, DHCP off, IP 10.20.30.40,
     /// gateway 10.20.30.1, mask 255.255.0.0, firmware 10313 and hardware "CM1-T 1.0".
     /// </summary>
     public class DeviceTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace CMNetApp.Tests
 {
     /// <summary>
-    /// Jobs that need no device.
+    /// Tests that need no device.
     /// </summary>
     public class FormTests
     {
